@@ -27,12 +27,14 @@ public class Rs1Clie {
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("ping: \t" + reader.ReadToEnd());
+		reader.Close();
 		
 		// GET: http://localhost:18080/upcase?s=negru
 		req = (HttpWebRequest)WebRequest.Create(urlHostPort + "upcase?s=negru");
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("upcase: \tnegru = " + reader.ReadToEnd());
+		reader.Close();
 
 		// POST: http://localhost:18080/upcase/negru
 		req = (HttpWebRequest)WebRequest.Create(urlHostPort + "upcase/negru");
@@ -45,6 +47,7 @@ public class Rs1Clie {
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("upcase: \tnegru = " + reader.ReadToEnd());
+		reader.Close();
 
 		// PUT: http://localhost:18080/add
 		req = (HttpWebRequest)WebRequest.Create(urlHostPort + "add");
@@ -65,6 +68,7 @@ public class Rs1Clie {
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("add: \t66 + 75 = " + reader.ReadToEnd());
+		reader.Close();
 		
 		// DELETE: http://localhost:18080/add/66/75
 		req = (HttpWebRequest)WebRequest.Create(urlHostPort + "add/66/75");
@@ -75,12 +79,14 @@ public class Rs1Clie {
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("add: \t66 + 75 = " + reader.ReadToEnd());
+		reader.Close();
 
 		// GET: http://localhost:18080/ping
 		req = (HttpWebRequest)WebRequest.Create(urlHostPort + "ping");
 		res =(HttpWebResponse)req.GetResponse();
         reader = new StreamReader(res.GetResponseStream());
 		Console.WriteLine("ping: \t" + reader.ReadToEnd());
+		reader.Close();
 	}
 
 	public static void Main(string[] args) {
